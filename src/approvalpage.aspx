@@ -2,6 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head>
+    <meta charset="utf-8" />
     <link rel="stylesheet" href="node_modules/jquery-easyui/css/easyui.css" />
     <script src="node_modules/jquery-easyui/js/jquery.min.js"></script>
     <script src="node_modules/jquery-easyui/js/jquery.easyui.min.js"></script>
