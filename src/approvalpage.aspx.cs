@@ -48,7 +48,7 @@ public partial class ApprovalPage : System.Web.UI.Page
                 }
                 catch (Exception ex)
                 {
-                    ClientScript.RegisterStartupScript(this.GetType(), "", "<script>$.messager.alert(\"错误\",\"" + ex.Message.Replace("\r\n", "\\r\\n").Replace("\n", "\\n").Replace("\"", "'") + "\");</script>");
+                    ClientScript.RegisterStartupScript(this.GetType(), "", "<script>$.messager.alert(\"错误\",\"" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(ex.Message)) + "\");</script>");
                 }
             }
         }

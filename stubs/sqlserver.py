@@ -8,6 +8,15 @@ db = sqlite3.connect(':memory:', check_same_thread=False)
 for name in sys.argv[2:]:
     db.executescript(open(name, encoding='utf-8').read())
 lock = threading.Lock()
+ints = {n.lower() for n, in db.execute(
+    "select p.name from sqlite_master as m, pragma_table_info(m.name) as p where m.type='table' and p.type='INT'")}
+
+
+def convert(statement):
+    for column, text in re.findall(r"(\w+)\]?\s*=\s*'((?:[^']|'')*)'", statement):
+        if column.lower() in ints and not re.fullmatch(r'\s*[-+]?\d*\s*', text):
+            text = text.replace("''", "'")
+            raise sqlite3.Error(f"Conversion failed when converting the varchar value '{text}' to data type int.")
 
 
 def bvarchar(s):
@@ -31,6 +40,7 @@ def results(sql):
     out = b''
     for i, statement in enumerate(statements):
         try:
+            convert(statement)
             with lock:
                 cursor = db.execute(statement)
                 rows = cursor.fetchall()

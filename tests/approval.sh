@@ -12,6 +12,8 @@ check script "$(grep -o '<script>.*' <<< "$page")" "<script>iBillRecNo=500;iform
 check history "$(grep -o '<td>2026[^<]*' <<< "$page" | tr '\n' ' ')" '<td>2026-11-03 09:00:00 <td>2026-11-01 09:00:00 '
 page=$(curl -s "$url?irecno=99&iformid=101")
 check unknown "$(grep -o '<script>.*' <<< "$page")" "<script>isError=true;\$.messager.alert('错误','单据审批节点或定义已不存在！','error',function(){parent.checkWinClose();});</script>"
+page=$(curl -s "$url?irecno=a%22b%5Cc&iformid=101")
+check escaped "$(grep -o 'value [^ ]*' <<< "$page" | head -1)" 'value &#39;a&quot;b\\c&#39;'
 page=$(curl -s "$url")
 check none "$(grep -o '<script>.*' <<< "$page")" ''
 echo "$passed passed, $failed failed"
