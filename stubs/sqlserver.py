@@ -12,7 +12,7 @@ ints = {n.lower() for n, in db.execute(
     "select p.name from sqlite_master as m, pragma_table_info(m.name) as p where m.type='table' and p.type='INT'")}
 
 
-def convert(statement):
+def check_conversion(statement):
     for column, text in re.findall(r"(\w+)\]?\s*=\s*'((?:[^']|'')*)'", statement):
         if column.lower() in ints and not re.fullmatch(r'\s*[-+]?\d*\s*', text):
             text = text.replace("''", "'")
@@ -40,7 +40,7 @@ def results(sql):
     out = b''
     for i, statement in enumerate(statements):
         try:
-            convert(statement)
+            check_conversion(statement)
             with lock:
                 cursor = db.execute(statement)
                 rows = cursor.fetchall()
